@@ -1,0 +1,20 @@
+using System;
+
+namespace EvmeVik.Models.StockHistory
+{
+    public class StockHistStockMove
+    {
+        [Header("From")]
+        public string FromStore { get; set; }
+        [Header("Sent")]
+        public DateTime? Sendt { get; set; }
+        [Header("Received")]
+        public DateTime? Recieved { get; set; }
+        [Header("To")]
+        public string ToStore { get; set; }
+        [Header("Qty")]
+        public int Qty { get; set; }
+        [Header("Additionals")]
+        public string Additionals { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace EvmeVik.Models
+{
+    public class StockTakeItem : StockItem
+    {
+        public StockTakeItem(StockItem baseitem)
+        {
+            StockItemId = baseitem.StockItemId;
+            StockCode = baseitem.StockCode;
+            MakeId = baseitem.MakeId;
+            Model = baseitem.Model;
+            SkuCode = baseitem.SkuCode;
+        }
+        public DateTime? Scanned { get; set; }
+    }
+}

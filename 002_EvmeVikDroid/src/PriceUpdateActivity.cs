@@ -1,0 +1,205 @@
+using System;
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+using Android.OS;
+using EvmeVik;
+using EvmeVik.Models;
+using System.Linq;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+
+namespace EvmeVik.Droid
+{
+	/// <summary>
+	/// Edits the retail price of the item passed as stockItemId and records a reason. It also hosts
+	/// the shared home, scan, history and edit menu buttons.
+	/// </summary>
+	[Activity(Theme = "@style/AppTheme")]
+	public class PriceUpdateActivity: Activity
+	{
+		StockItem queryItem;
+		ImageButton btnscan;
+
+		protected override void OnCreate (Bundle savedInstanceState)
+		{
+			base.OnCreate (savedInstanceState);
+			SetContentView(Resource.Layout.PriceUpdate);
+
+			// A missing extra gives 0.
+			long itemId = Intent.GetLongExtra("stockItemId",0);
+
+			queryItem = Globals.MasterStockList.FirstOrDefault(i => i.StockItemId == itemId);
+
+			TextView txtStockCode = FindViewById<TextView> (Resource.Id.txtStockCode);
+			TextView txtCurrRRP = FindViewById<TextView> (Resource.Id.txtCurrRRP);
+
+			Typeface type = Typeface.CreateFromAsset (this.Assets, "Roboto-Regular.ttf");
+
+			txtStockCode.Typeface = type;
+			txtStockCode.Text = queryItem.StockCode;
+
+
+			SetupButtonsAndActions ();
+
+			Button btnSub = FindViewById<Button> (Resource.Id.btnSubmit);
+			Button btnCancel = FindViewById<Button> (Resource.Id.btnCancel);
+			TextView txtNewRrp = FindViewById<TextView>(Resource.Id.newRrp);
+			TextView txtReason = FindViewById<TextView> (Resource.Id.txtReason);
+
+			btnSub.Click += async delegate {
+				try {
+					// Only an empty value or the exact text "0" is rejected. For example, "0.00"
+					// passes this check.
+					if (string.IsNullOrWhiteSpace (txtNewRrp.Text) || txtNewRrp.Text == "0") {
+						RunOnUiThread (() => Toast.MakeText (this, "Please enter a new retail price", ToastLength.Long).Show ());
+						return;
+					}
+
+					if (string.IsNullOrWhiteSpace (txtReason.Text)) {
+						RunOnUiThread (() => Toast.MakeText (this, "Please enter a reason", ToastLength.Long).Show ());
+						return;
+					}
+
+					var item = Globals.MasterStockList.FirstOrDefault (i => i.StockItemId == itemId);
+					RestClient rest = new RestClient ();
+
+					// Commas become dots, so "12,50" is sent as "12.50".
+					var updateResult = await rest.UpdateRrp (Globals.UserToken.SystemUserId, itemId, txtNewRrp.Text.Replace(",","."));
+					if (!updateResult.Success) {
+						RunOnUiThread (() => Toast.MakeText (this, 
+							string.Format("Unable to save price update: {0}",updateResult.Reason), 
+							ToastLength.Long).Show ());
+						return;
+					}
+
+					// The cached list is updated only after the server accepts the change, so a
+					// failed save leaves the local price unchanged.
+					item.RetailPrice = Convert.ToDecimal(txtNewRrp.Text.Replace(".",","));
+
+					RunOnUiThread (() => Toast.MakeText (this, "Price Updated", ToastLength.Long).Show ());
+					Finish ();
+				} catch (Exception) {
+					RunOnUiThread (() => Toast.MakeText (this, "Error Occurred", ToastLength.Long).Show ());
+				}
+			};
+
+			btnCancel.Click += delegate {
+				RunOnUiThread (() => Toast.MakeText (this, "Update Cancelled", ToastLength.Long).Show ());
+				Finish();
+			};
+		}
+
+		/// <summary>
+		/// Wires the header buttons. Each navigation finishes this activity, so it is not left on
+		/// the back stack.
+		/// </summary>
+		void SetupButtonsAndActions()
+		{
+			ImageButton btnhome = FindViewById<ImageButton>(Resource.Id.homeButton);
+			btnscan = FindViewById<ImageButton>(Resource.Id.btnscan);
+			ImageButton btnhistory = FindViewById<ImageButton> (Resource.Id.ibtnHistory);
+			ImageButton btnedit = FindViewById<ImageButton>(Resource.Id.btnedit);
+
+			btnhome.Click += (sender, e) =>
+			{
+				Intent i = new Intent(this, typeof(CoreNaviPage));
+				StartActivity(i);
+				Finish();
+			};
+
+
+			// AutoScan tells CoreNaviPage to open the scanner straight away.
+			btnscan.Click += (sender, e) =>
+			{
+				Intent i = new Intent (this, typeof (CoreNaviPage));
+				i.PutExtra ("AutoScan", true);
+				StartActivity (i);
+				Finish ();
+
+			};
+
+			btnhistory.Click += (sender, e) =>
+			{
+				PopupMenu popup = new PopupMenu (this, btnhistory);
+				popup.Inflate(Resource.Menu.history_menu);
+
+				var historyFunc = new System.Collections.Generic.Dictionary<int, HistoryDetailSwitchE> {
+					{ Resource.Id.price_history, HistoryDetailSwitchE.Price },
+					{ Resource.Id.cat_hist, HistoryDetailSwitchE.Category },
+					{ Resource.Id.copy_history, HistoryDetailSwitchE.Copy },
+					{ Resource.Id.deleted_history, HistoryDetailSwitchE.Deleted },
+					{ Resource.Id.desc_hist, HistoryDetailSwitchE.Description },
+					{ Resource.Id.iform_history, HistoryDetailSwitchE.Iform },
+					{ Resource.Id.ktype_history, HistoryDetailSwitchE.Ktype },
+					{ Resource.Id.ptype_history, HistoryDetailSwitchE.Ptype },
+					{ Resource.Id.vat_history, HistoryDetailSwitchE.Vat },
+					{ Resource.Id.weight_history, HistoryDetailSwitchE.Weight },
+				};
+
+				// Stock type 4 hides the ptype entry, and every other type hides the weight entry.
+				if (queryItem.ItemStockTypeId != 4)
+					popup.Menu.FindItem (Resource.Id.weight_history).SetVisible (false);
+				else
+					popup.Menu.FindItem (Resource.Id.ptype_history).SetVisible (false);
+
+				// The ktype entry appears only for stock type 3.
+				if (queryItem.ItemStockTypeId != 3)
+					popup.Menu.FindItem (Resource.Id.ktype_history).SetVisible (false);
+
+
+				popup.MenuItemClick+= delegate (object senderm, PopupMenu.MenuItemClickEventArgs eMenu) {
+					Intent i = new Intent (this, typeof (StockHistory));
+
+					// The indexer throws for any menu id missing from the dictionary, so every
+					// entry in history_menu needs a mapping here.
+					i.PutExtra ("function", (int)historyFunc [eMenu.Item.ItemId]);
+					i.PutExtra ("stockItemId", queryItem.StockItemId);
+					StartActivity (i);
+					Finish ();
+				};
+				popup.Show ();
+			};
+
+			btnedit.Click+= (sender, e) =>
+			{
+				PopupMenu popup = new PopupMenu (this, btnedit);
+				popup.Inflate(Resource.Menu.price_edit_menu);
+
+				popup.MenuItemClick += (senderm, eMenu) =>
+				{
+					// Any entry other than bPriceUpdate opens StatusUpdateActivity.
+					Intent i= new Intent(this, eMenu.Item.ItemId == Resource.Id.bPriceUpdate ? typeof (PriceUpdateActivity) : typeof (StatusUpdateActivity));
+					i.PutExtra ("stockItemId", queryItem.StockItemId);
+					StartActivity (i);
+					Finish ();
+				};
+				popup.Show ();
+			};
+
+		}
+
+		void ShowEnterPriceMessage() 
+		{
+			Toast.MakeText (this, "Please enter a new retail price", ToastLength.Long).Show ();
+		}
+
+		void ShowEnterReasonMessage()
+		{
+			
+			Toast.MakeText (this, "Please enter a reason", ToastLength.Long).Show ();
+		}
+
+		void ShowPriceUpdatedMessage() 
+		{
+			Toast.MakeText (this, "Price Updated", ToastLength.Long).Show ();
+		}
+
+		void ShowErrorMessage()
+		{
+			Toast.MakeText (this, "Error Occurred", ToastLength.Long).Show ();
+		}
+
+	}
+}
