@@ -48,7 +48,7 @@ namespace EvmeVik
 
         public static string GetOutPutString(object value, PropertyInfo inf)
         {
-            if (inf.PropertyType == typeof(DateTime))
+            if (inf.PropertyType == typeof(DateTime) || inf.PropertyType == typeof(DateTime?))
             {
                 return string.Format(" {0:dd MM yyyy} ", value);
             }

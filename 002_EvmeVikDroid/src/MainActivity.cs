@@ -1,6 +1,7 @@
 using Android.App;
 using Android.Widget;
 using Android.OS;
+using Android.Views;
 using Android.Content;
 using EvmeVik.Models;
 using Android.Net.Wifi;

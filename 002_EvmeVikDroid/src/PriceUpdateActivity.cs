@@ -39,6 +39,7 @@ namespace EvmeVik.Droid
 
 			txtStockCode.Typeface = type;
 			txtStockCode.Text = queryItem.StockCode;
+			txtCurrRRP.Text = $"{queryItem.RetailPrice:C}";
 
 
 			SetupButtonsAndActions ();
@@ -123,37 +124,37 @@ namespace EvmeVik.Droid
 			btnhistory.Click += (sender, e) =>
 			{
 				PopupMenu popup = new PopupMenu (this, btnhistory);
-				popup.Inflate(Resource.Menu.history_menu);
+				popup.Inflate(Resource.Menu.historyMenu);
 
 				var historyFunc = new System.Collections.Generic.Dictionary<int, HistoryDetailSwitchE> {
-					{ Resource.Id.price_history, HistoryDetailSwitchE.Price },
-					{ Resource.Id.cat_hist, HistoryDetailSwitchE.Category },
-					{ Resource.Id.copy_history, HistoryDetailSwitchE.Copy },
-					{ Resource.Id.deleted_history, HistoryDetailSwitchE.Deleted },
-					{ Resource.Id.desc_hist, HistoryDetailSwitchE.Description },
-					{ Resource.Id.iform_history, HistoryDetailSwitchE.Iform },
-					{ Resource.Id.ktype_history, HistoryDetailSwitchE.Ktype },
-					{ Resource.Id.ptype_history, HistoryDetailSwitchE.Ptype },
-					{ Resource.Id.vat_history, HistoryDetailSwitchE.Vat },
-					{ Resource.Id.weight_history, HistoryDetailSwitchE.Weight },
+					{ Resource.Id.action_hist_purch, HistoryDetailSwitchE.Purchases },
+					{ Resource.Id.action_hist_sales, HistoryDetailSwitchE.Sales },
+					{ Resource.Id.action_hist_laybye, HistoryDetailSwitchE.LayBye },
+					{ Resource.Id.action_hist_returns, HistoryDetailSwitchE.Returns },
+					{ Resource.Id.action_hist_movement, HistoryDetailSwitchE.Movement },
+					{ Resource.Id.action_hist_Price, HistoryDetailSwitchE.Price },
+					{ Resource.Id.action_hist_cost, HistoryDetailSwitchE.Cost },
+					{ Resource.Id.action_hist_quar, HistoryDetailSwitchE.Quarinteen },
+					{ Resource.Id.action_hist_SSB, HistoryDetailSwitchE.SSB },
+					{ Resource.Id.action_hist_credits, HistoryDetailSwitchE.Credits },
 				};
 
-				// Stock type 4 hides the ptype entry, and every other type hides the weight entry.
+				// Stock type 4 hides the quarantine entry, and every other type hides the credits entry.
 				if (queryItem.ItemStockTypeId != 4)
-					popup.Menu.FindItem (Resource.Id.weight_history).SetVisible (false);
+					popup.Menu.FindItem (Resource.Id.action_hist_credits).SetVisible (false);
 				else
-					popup.Menu.FindItem (Resource.Id.ptype_history).SetVisible (false);
+					popup.Menu.FindItem (Resource.Id.action_hist_quar).SetVisible (false);
 
-				// The ktype entry appears only for stock type 3.
+				// The SSB entry appears only for stock type 3.
 				if (queryItem.ItemStockTypeId != 3)
-					popup.Menu.FindItem (Resource.Id.ktype_history).SetVisible (false);
+					popup.Menu.FindItem (Resource.Id.action_hist_SSB).SetVisible (false);
 
 
 				popup.MenuItemClick+= delegate (object senderm, PopupMenu.MenuItemClickEventArgs eMenu) {
 					Intent i = new Intent (this, typeof (StockHistory));
 
 					// The indexer throws for any menu id missing from the dictionary, so every
-					// entry in history_menu needs a mapping here.
+					// entry in historyMenu needs a mapping here.
 					i.PutExtra ("function", (int)historyFunc [eMenu.Item.ItemId]);
 					i.PutExtra ("stockItemId", queryItem.StockItemId);
 					StartActivity (i);
@@ -165,12 +166,12 @@ namespace EvmeVik.Droid
 			btnedit.Click+= (sender, e) =>
 			{
 				PopupMenu popup = new PopupMenu (this, btnedit);
-				popup.Inflate(Resource.Menu.price_edit_menu);
+				popup.Inflate(Resource.Menu.stockfunction);
 
 				popup.MenuItemClick += (senderm, eMenu) =>
 				{
-					// Any entry other than bPriceUpdate opens StatusUpdateActivity.
-					Intent i= new Intent(this, eMenu.Item.ItemId == Resource.Id.bPriceUpdate ? typeof (PriceUpdateActivity) : typeof (StatusUpdateActivity));
+					// Any entry other than action_stock_price opens StatusUpdateActivity.
+					Intent i= new Intent(this, eMenu.Item.ItemId == Resource.Id.action_stock_price ? typeof (PriceUpdateActivity) : typeof (StatusUpdateActivity));
 					i.PutExtra ("stockItemId", queryItem.StockItemId);
 					StartActivity (i);
 					Finish ();

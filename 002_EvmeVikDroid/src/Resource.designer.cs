@@ -119,8 +119,38 @@ namespace EvmeVik.Droid {
 		
 		public class Id {
 			
+			// aapt resource value: 0x7f0700a4
+			public const int BtnBegintakeStock = 2131165348;
+			
+			// aapt resource value: 0x7f0700a3
+			public const int Category = 2131165347;
+			
+			// aapt resource value: 0x7f0700a6
+			public const int Complete = 2131165350;
+			
+			// aapt resource value: 0x7f070079
+			public const int CurrentIp = 2131165305;
+			
+			// aapt resource value: 0x7f070078
+			public const int MessageText = 2131165304;
+			
+			// aapt resource value: 0x7f07007c
+			public const int Password = 2131165308;
+			
 			// aapt resource value: 0x7f070015
 			public const int RelativeLayout1 = 2131165205;
+			
+			// aapt resource value: 0x7f0700a2
+			public const int SelectStatus = 2131165346;
+			
+			// aapt resource value: 0x7f0700a1
+			public const int SpinnerShow = 2131165345;
+			
+			// aapt resource value: 0x7f07007a
+			public const int UpdateIp = 2131165306;
+			
+			// aapt resource value: 0x7f07007b
+			public const int Username = 2131165307;
 			
 			// aapt resource value: 0x7f07000b
 			public const int actionMenuView1 = 2131165195;
@@ -161,11 +191,20 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f070077
 			public const int action_stock_status = 2131165303;
 			
+			// aapt resource value: 0x7f070096
+			public const int barcode = 2131165334;
+			
+			// aapt resource value: 0x7f07009d
+			public const int btnCancel = 2131165341;
+			
 			// aapt resource value: 0x7f070017
 			public const int btnMain = 2131165207;
 			
 			// aapt resource value: 0x7f070018
 			public const int btnNewScan = 2131165208;
+			
+			// aapt resource value: 0x7f07009c
+			public const int btnSubmit = 2131165340;
 			
 			// aapt resource value: 0x7f070019
 			public const int btnedit = 2131165209;
@@ -173,8 +212,17 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f07001a
 			public const int btnhistory = 2131165210;
 			
+			// aapt resource value: 0x7f070094
+			public const int btnnavi = 2131165332;
+			
+			// aapt resource value: 0x7f070095
+			public const int btnscan = 2131165333;
+			
 			// aapt resource value: 0x7f070060
 			public const int buttonBack = 2131165280;
+			
+			// aapt resource value: 0x7f07007d
+			public const int buttonLogin = 2131165309;
 			
 			// aapt resource value: 0x7f07005d
 			public const int cancelScan = 2131165277;
@@ -185,11 +233,17 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f070037
 			public const int catHead = 2131165239;
 			
+			// aapt resource value: 0x7f07008e
+			public const int catalogue = 2131165326;
+			
 			// aapt resource value: 0x7f07004b
 			public const int catalogueHead = 2131165259;
 			
 			// aapt resource value: 0x7f070038
 			public const int category = 2131165240;
+			
+			// aapt resource value: 0x7f07008d
+			public const int cathead = 2131165325;
 			
 			// aapt resource value: 0x7f07004c
 			public const int catlText1 = 2131165260;
@@ -199,6 +253,9 @@ namespace EvmeVik.Droid {
 			
 			// aapt resource value: 0x7f070050
 			public const int catlText3 = 2131165264;
+			
+			// aapt resource value: 0x7f0700a5
+			public const int closeButton1 = 2131165349;
 			
 			// aapt resource value: 0x7f070064
 			public const int completeStockScan = 2131165284;
@@ -224,11 +281,20 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f070036
 			public const int fullDescription = 2131165238;
 			
+			// aapt resource value: 0x7f070086
+			public const int fulldescription = 2131165318;
+			
 			// aapt resource value: 0x7f070009
 			public const int gapCheck = 2131165193;
 			
+			// aapt resource value: 0x7f07008c
+			public const int gp = 2131165324;
+			
 			// aapt resource value: 0x7f070002
 			public const int gridLayout1 = 2131165186;
+			
+			// aapt resource value: 0x7f0700a0
+			public const int header_text = 2131165344;
 			
 			// aapt resource value: 0x7f070006
 			public const int highValue = 2131165190;
@@ -245,8 +311,23 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f070012
 			public const int hist_stockCode = 2131165202;
 			
+			// aapt resource value: 0x7f07009e
+			public const int homeButton = 2131165342;
+			
 			// aapt resource value: 0x7f070014
 			public const int hscrll1 = 2131165204;
+			
+			// aapt resource value: 0x7f070081
+			public const int ibtnHighvalue = 2131165313;
+			
+			// aapt resource value: 0x7f07009f
+			public const int ibtnHistory = 2131165343;
+			
+			// aapt resource value: 0x7f070083
+			public const int ibtnSearch = 2131165315;
+			
+			// aapt resource value: 0x7f070080
+			public const int ibtnSscan = 2131165312;
 			
 			// aapt resource value: 0x7f070000
 			public const int imageView1 = 2131165184;
@@ -266,6 +347,12 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f070028
 			public const int linearLayout5 = 2131165224;
 			
+			// aapt resource value: 0x7f0700a8
+			public const int listtype = 2131165352;
+			
+			// aapt resource value: 0x7f07007f
+			public const int loader = 2131165311;
+			
 			// aapt resource value: 0x7f07001e
 			public const int login = 2131165214;
 			
@@ -284,11 +371,17 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f070035
 			public const int makeModel = 2131165237;
 			
+			// aapt resource value: 0x7f070085
+			public const int makemodel = 2131165317;
+			
 			// aapt resource value: 0x7f070021
 			public const int messagetext = 2131165217;
 			
 			// aapt resource value: 0x7f070026
 			public const int newPrice = 2131165222;
+			
+			// aapt resource value: 0x7f07009a
+			public const int newRrp = 2131165338;
 			
 			// aapt resource value: 0x7f07001d
 			public const int password = 2131165213;
@@ -305,11 +398,23 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f070027
 			public const int price_reason = 2131165223;
 			
+			// aapt resource value: 0x7f07007e
+			public const int progress = 2131165310;
+			
+			// aapt resource value: 0x7f070090
+			public const int purchasedate = 2131165328;
+			
+			// aapt resource value: 0x7f070091
+			public const int qrdate = 2131165329;
+			
 			// aapt resource value: 0x7f070007
 			public const int quarenteenCheck = 2131165191;
 			
 			// aapt resource value: 0x7f070008
 			public const int repairStockCheck = 2131165192;
+			
+			// aapt resource value: 0x7f07008b
+			public const int retailprice = 2131165323;
 			
 			// aapt resource value: 0x7f070023
 			public const int retry = 2131165219;
@@ -325,6 +430,9 @@ namespace EvmeVik.Droid {
 			
 			// aapt resource value: 0x7f070020
 			public const int serverprogress = 2131165216;
+			
+			// aapt resource value: 0x7f070089
+			public const int soh = 2131165321;
 			
 			// aapt resource value: 0x7f070031
 			public const int space1 = 2131165233;
@@ -380,6 +488,21 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f070066
 			public const int stockTakeHeading = 2131165286;
 			
+			// aapt resource value: 0x7f070084
+			public const int stockcode = 2131165316;
+			
+			// aapt resource value: 0x7f0700a9
+			public const int stocklist = 2131165353;
+			
+			// aapt resource value: 0x7f070088
+			public const int stockstatus = 2131165320;
+			
+			// aapt resource value: 0x7f070087
+			public const int stocktype = 2131165319;
+			
+			// aapt resource value: 0x7f07008f
+			public const int suppliersoh = 2131165327;
+			
 			// aapt resource value: 0x7f070016
 			public const int table_main = 2131165206;
 			
@@ -401,8 +524,14 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f070041
 			public const int textView7 = 2131165249;
 			
+			// aapt resource value: 0x7f070097
+			public const int tt_history = 2131165335;
+			
 			// aapt resource value: 0x7f07004d
 			public const int txtCatStatus = 2131165261;
+			
+			// aapt resource value: 0x7f070099
+			public const int txtCurrRRP = 2131165337;
 			
 			// aapt resource value: 0x7f07004a
 			public const int txtGP = 2131165258;
@@ -416,11 +545,23 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f070056
 			public const int txtQrdate = 2131165270;
 			
+			// aapt resource value: 0x7f07009b
+			public const int txtReason = 2131165339;
+			
 			// aapt resource value: 0x7f070047
 			public const int txtRetailPrice = 2131165255;
 			
+			// aapt resource value: 0x7f0700a7
+			public const int txtScanProgress = 2131165351;
+			
+			// aapt resource value: 0x7f070082
+			public const int txtSearch = 2131165314;
+			
 			// aapt resource value: 0x7f070042
 			public const int txtSoh = 2131165250;
+			
+			// aapt resource value: 0x7f070098
+			public const int txtStockCode = 2131165336;
 			
 			// aapt resource value: 0x7f07003f
 			public const int txtStockStatus = 2131165247;
@@ -461,6 +602,9 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f070048
 			public const int unitText3 = 2131165256;
 			
+			// aapt resource value: 0x7f07008a
+			public const int unitcost = 2131165322;
+			
 			// aapt resource value: 0x7f07002b
 			public const int update_textTargetStatus = 2131165227;
 			
@@ -473,11 +617,17 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f070062
 			public const int viewScanned = 2131165282;
 			
+			// aapt resource value: 0x7f070092
+			public const int warning = 2131165330;
+			
 			// aapt resource value: 0x7f07005a
 			public const int warningImage = 2131165274;
 			
 			// aapt resource value: 0x7f070059
 			public const int warnings = 2131165273;
+			
+			// aapt resource value: 0x7f070093
+			public const int warningtext = 2131165331;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -492,11 +642,20 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f030000
 			public const int CoreNavi = 2130903040;
 			
-			// aapt resource value: 0x7f030001
-			public const int history = 2130903041;
+			// aapt resource value: 0x7f03000c
+			public const int CoreNaviPage = 2130903052;
+			
+			// aapt resource value: 0x7f03000d
+			public const int CustomOverlay = 2130903053;
+			
+			// aapt resource value: 0x7f03000e
+			public const int HistoryPage = 2130903054;
 			
 			// aapt resource value: 0x7f030002
 			public const int Main = 2130903042;
+			
+			// aapt resource value: 0x7f03000f
+			public const int Overlay = 2130903055;
 			
 			// aapt resource value: 0x7f030003
 			public const int PriceUpdate = 2130903043;
@@ -507,17 +666,29 @@ namespace EvmeVik.Droid {
 			// aapt resource value: 0x7f030005
 			public const int StockDetail = 2130903045;
 			
+			// aapt resource value: 0x7f030010
+			public const int StockDetailPage = 2130903056;
+			
 			// aapt resource value: 0x7f030006
 			public const int StockQuery = 2130903046;
 			
+			// aapt resource value: 0x7f030011
+			public const int StockQueryPage = 2130903057;
+			
 			// aapt resource value: 0x7f030007
 			public const int StockTakeItemList = 2130903047;
+			
+			// aapt resource value: 0x7f030012
+			public const int StockTakeListPage = 2130903058;
 			
 			// aapt resource value: 0x7f030008
 			public const int StockTakeOveraly = 2130903048;
 			
 			// aapt resource value: 0x7f030009
 			public const int StockTakeSelection = 2130903049;
+			
+			// aapt resource value: 0x7f030001
+			public const int history = 2130903041;
 			
 			// aapt resource value: 0x7f03000a
 			public const int zxingscanneractivitylayout = 2130903050;

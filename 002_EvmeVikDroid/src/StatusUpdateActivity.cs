@@ -55,9 +55,9 @@ namespace EvmeVik.Droid
 			btnSav.Click += async delegate 
 				{
 					string selectedStat = spinnerStat.GetItemAtPosition (spinnerStat.SelectedItemPosition).ToString ();
-					StockHoldingGroupE toStatus = StockHoldingGroupE.NewStock;
+					StockHoldingGroupE toStatus = StockHoldingGroupE.RetailFloor;
 					// The spinner lists the enum's own names, so the parse only fails if the list
-					// and the enum drift apart; the NewStock default is then replaced.
+					// and the enum drift apart; the RetailFloor default is then replaced.
 					if (!Enum.TryParse<StockHoldingGroupE> (selectedStat, out toStatus)) {
 						RunOnUiThread(() =>
 							{
@@ -156,19 +156,19 @@ namespace EvmeVik.Droid
 				PopupMenu historyMenu = new PopupMenu(this, btnhistory);
 				historyMenu.Inflate(Resource.Menu.historyMenu);
 				Dictionary<int, HistoryDetailSwitchE>historyFunc = new Dictionary<int, HistoryDetailSwitchE>();
-				historyFunc.Add(Resource.Id.action_hist_purch,HistoryDetailSwitchE.Purch);
+				historyFunc.Add(Resource.Id.action_hist_purch,HistoryDetailSwitchE.Purchases);
 				historyFunc.Add(Resource.Id.action_hist_sales, HistoryDetailSwitchE.Sales);
-				historyFunc.Add(Resource.Id.action_hist_laybye, HistoryDetailSwitchE.Laybye);
+				historyFunc.Add(Resource.Id.action_hist_laybye, HistoryDetailSwitchE.LayBye);
 				historyFunc.Add(Resource.Id.action_hist_returns, HistoryDetailSwitchE.Returns);
 				historyFunc.Add(Resource.Id.action_hist_movement, HistoryDetailSwitchE.Movement);
 				historyFunc.Add(Resource.Id.action_hist_Price, HistoryDetailSwitchE.Price);
 				historyFunc.Add(Resource.Id.action_hist_cost, HistoryDetailSwitchE.Cost);
-				historyFunc.Add(Resource.Id.action_hist_quar, HistoryDetailSwitchE.Quarenteen);
-				historyFunc.Add(Resource.Id.action_hist_SSB, HistoryDetailSwitchE.Backorder);
-				historyFunc.Add(Resource.Id.action_hist_credits, HistoryDetailSwitchE.Credit);
+				historyFunc.Add(Resource.Id.action_hist_quar, HistoryDetailSwitchE.Quarinteen);
+				historyFunc.Add(Resource.Id.action_hist_SSB, HistoryDetailSwitchE.SSB);
+				historyFunc.Add(Resource.Id.action_hist_credits, HistoryDetailSwitchE.Credits);
 
 				// Type 4 hides the credits entry unless it applies and hides quarantine when it
-				// does; backorder shows only for type 3.
+				// does; SSB shows only for type 3.
 				if (queryItem.ItemStockTypeId != 4){
 					historyMenu.Menu.FindItem(Resource.Id.action_hist_credits).SetVisible(false);
 				}else{

@@ -83,7 +83,7 @@ namespace EvmeVik.Droid
             gp.Text = $" {(item.RetailPrice > 0 ? (item.RetailPrice - item.UnitCost) / item.RetailPrice : 0):P}";
 
             //if serv/fees/rebate/freight then hide the supplier catalogue header
-            if (item.ItemStockTypeId != (int)ItemStockTypeE.Stock)
+            if (item.ItemStockTypeId != (int)ItemStockTypeE.NewGoods)
             {
                 // Invisible rather than Gone, so the header keeps its space and the layout does
                 // not shift between item types.
@@ -99,10 +99,10 @@ namespace EvmeVik.Droid
             purchDate.Text = $"{item.PurchaseDate:dd MMMM yyyy}";
             qrDate.Text = $"{item.QrReleaseDate:dd MMMM yyyy}";
 
-            // Only items that are not plain stock get the age check. A null PurchaseDate gives a
+            // Only items that are not new goods get the age check. A null PurchaseDate gives a
             // null comparison, which counts as false. Example: an item bought 120 days ago gives
             // -120 days, which is below -90, so the "Stock Age" warning shows.
-            var stockAge = item.ItemStockTypeId != (int)ItemStockTypeE.Stock ? item.PurchaseDate?.Subtract(DateTime.Now).Days < -90 : false;
+            var stockAge = item.ItemStockTypeId != (int)ItemStockTypeE.NewGoods ? item.PurchaseDate?.Subtract(DateTime.Now).Days < -90 : false;
             if (stockAge || item.IsDeadStock)
             {
                 warnings.Visibility = ViewStates.Visible;
@@ -194,44 +194,44 @@ namespace EvmeVik.Droid
             {
                 PopupMenu menu = new PopupMenu(this, btnhistory);
                 //add the resource file
-                menu.Inflate(Resource.Menu.HistoryMenu);
+                menu.Inflate(Resource.Menu.historyMenu);
 
                 //dictionary to pair our menu Ids with our enum for easy hand off to history activity
                 Dictionary<int, HistoryDetailSwitchE> historyFunc = new Dictionary<int, HistoryDetailSwitchE>
                 {
-                    {Resource.Id.menu_create, HistoryDetailSwitchE.PurchaseCreated },
-                    {Resource.Id.menu_sales , HistoryDetailSwitchE.Sales },
-                    {Resource.Id.menu_lb, HistoryDetailSwitchE.Laybye },
-                    {Resource.Id.menu_return, HistoryDetailSwitchE.Returns },
-                    {Resource.Id.menu_movement, HistoryDetailSwitchE.Movement },
-                    {Resource.Id.menu_rrp, HistoryDetailSwitchE.RRP },
-                    {Resource.Id.menu_stockcost, HistoryDetailSwitchE.StockCost },
-                    {Resource.Id.menu_quarantine, HistoryDetailSwitchE.Quarantine },
-                    {Resource.Id.menu_ssb, HistoryDetailSwitchE.Ssbc },
-                    {Resource.Id.menu_cr, HistoryDetailSwitchE.Credit }
+                    {Resource.Id.action_hist_purch, HistoryDetailSwitchE.Purchases },
+                    {Resource.Id.action_hist_sales , HistoryDetailSwitchE.Sales },
+                    {Resource.Id.action_hist_laybye, HistoryDetailSwitchE.LayBye },
+                    {Resource.Id.action_hist_returns, HistoryDetailSwitchE.Returns },
+                    {Resource.Id.action_hist_movement, HistoryDetailSwitchE.Movement },
+                    {Resource.Id.action_hist_Price, HistoryDetailSwitchE.Price },
+                    {Resource.Id.action_hist_cost, HistoryDetailSwitchE.Cost },
+                    {Resource.Id.action_hist_quar, HistoryDetailSwitchE.Quarinteen },
+                    {Resource.Id.action_hist_SSB, HistoryDetailSwitchE.SSB },
+                    {Resource.Id.action_hist_credits, HistoryDetailSwitchE.Credits }
                 };
 
-                // Credit history applies only to stock items, and quarantine history only to items
-                // that are not stock.
-                if (item.ItemStockTypeId != (int)ItemStockTypeE.Stock)
+                // Credit history applies only to new goods, and quarantine history only to items
+                // that are not new goods.
+                if (item.ItemStockTypeId != (int)ItemStockTypeE.NewGoods)
                 {
-                    menu.Menu.FindItem(Resource.Id.menu_cr).SetVisible(false);
+                    menu.Menu.FindItem(Resource.Id.action_hist_credits).SetVisible(false);
                 }
                 else
                 {
-                    menu.Menu.FindItem(Resource.Id.menu_quarantine).SetVisible(false);
+                    menu.Menu.FindItem(Resource.Id.action_hist_quar).SetVisible(false);
                 }
 
-                // The Ssbc entry is offered only for non-stock items.
-                if (item.ItemStockTypeId != (int)ItemStockTypeE.NonStock)
+                // The SSB entry is offered only for SSB items.
+                if (item.ItemStockTypeId != (int)ItemStockTypeE.Ssb)
                 {
-                    menu.Menu.FindItem(Resource.Id.menu_ssb).SetVisible(false);
+                    menu.Menu.FindItem(Resource.Id.action_hist_SSB).SetVisible(false);
                 }
 
                 menu.MenuItemClick += (senderm, eMenu) =>
                 {
                     var intent = new Intent(this, typeof(StockHistory));
-                    // Every id in HistoryMenu must have an entry here, or the indexer throws
+                    // Every id in historyMenu must have an entry here, or the indexer throws
                     // KeyNotFoundException.
                     intent.PutExtra("function", (int)historyFunc[eMenu.Item.ItemId]);
                     // StockHistory finds the item again from the global list by this id.
@@ -245,11 +245,11 @@ namespace EvmeVik.Droid
             btnedit.Click += (sender, e) =>
             {
                 PopupMenu menu = new PopupMenu(this, btnedit);
-                menu.Inflate(Resource.Menu.DetailEditMenu);
+                menu.Inflate(Resource.Menu.stockfunction);
                 menu.MenuItemClick += (senderm, eMenu) =>
                 {
-                    // Any item other than menu_price opens the status screen.
-                    var intent = new Intent(this, (eMenu.Item.ItemId == Resource.Id.menu_price ? typeof(PriceUpdateActivity) : typeof(StatusUpdateActivity)));
+                    // Any item other than action_stock_price opens the status screen.
+                    var intent = new Intent(this, (eMenu.Item.ItemId == Resource.Id.action_stock_price ? typeof(PriceUpdateActivity) : typeof(StatusUpdateActivity)));
                     intent.PutExtra("stockItemId", item.StockItemId);
                     StartActivity(intent);
                 };

@@ -80,35 +80,35 @@ namespace EvmeVik.Droid
             {
                 PopupMenu menu = new PopupMenu(this, btnhistory);
                 //add the resource file
-                menu.Inflate(Resource.Menu.HistoryMenu);
+                menu.Inflate(Resource.Menu.historyMenu);
 
                 //dictionary to pair our menu Ids with our enum for easy hand off to history activity
                 Dictionary<int, HistoryDetailSwitchE> historyFunc = new Dictionary<int, HistoryDetailSwitchE>
                 {
-                    { Resource.Id.menu_create, HistoryDetailSwitchE.PurchaseCreated },
-                    {Resource.Id.menu_sales , HistoryDetailSwitchE.Sales },
-                    {Resource.Id.menu_lb, HistoryDetailSwitchE.Laybye },
-                    {Resource.Id.menu_return, HistoryDetailSwitchE.Returns },
-                    {Resource.Id.menu_movement, HistoryDetailSwitchE.Movement },
-                    {Resource.Id.menu_rrp, HistoryDetailSwitchE.RRP },
-                    {Resource.Id.menu_stockcost, HistoryDetailSwitchE.StockCost },
-                    {Resource.Id.menu_quarantine, HistoryDetailSwitchE.Quarantine },
-                    {Resource.Id.menu_ssb, HistoryDetailSwitchE.Ssbc },
-                    {Resource.Id.menu_cr, HistoryDetailSwitchE.Credit }
+                    { Resource.Id.action_hist_purch, HistoryDetailSwitchE.Purchases },
+                    {Resource.Id.action_hist_sales , HistoryDetailSwitchE.Sales },
+                    {Resource.Id.action_hist_laybye, HistoryDetailSwitchE.LayBye },
+                    {Resource.Id.action_hist_returns, HistoryDetailSwitchE.Returns },
+                    {Resource.Id.action_hist_movement, HistoryDetailSwitchE.Movement },
+                    {Resource.Id.action_hist_Price, HistoryDetailSwitchE.Price },
+                    {Resource.Id.action_hist_cost, HistoryDetailSwitchE.Cost },
+                    {Resource.Id.action_hist_quar, HistoryDetailSwitchE.Quarinteen },
+                    {Resource.Id.action_hist_SSB, HistoryDetailSwitchE.SSB },
+                    {Resource.Id.action_hist_credits, HistoryDetailSwitchE.Credits }
                 };
 
-                if (queryItem.ItemStockTypeId != (int)ItemStockTypeE.Stock)
+                if (queryItem.ItemStockTypeId != (int)ItemStockTypeE.NewGoods)
                 {
-                    menu.Menu.FindItem(Resource.Id.menu_cr).SetVisible(false);
+                    menu.Menu.FindItem(Resource.Id.action_hist_credits).SetVisible(false);
                 }
                 else
                 {
-                    menu.Menu.FindItem(Resource.Id.menu_quarantine).SetVisible(false);
+                    menu.Menu.FindItem(Resource.Id.action_hist_quar).SetVisible(false);
                 }
 
-                if (queryItem.ItemStockTypeId != (int)ItemStockTypeE.NonStock)
+                if (queryItem.ItemStockTypeId != (int)ItemStockTypeE.Ssb)
                 {
-                    menu.Menu.FindItem(Resource.Id.menu_ssb).SetVisible(false);
+                    menu.Menu.FindItem(Resource.Id.action_hist_SSB).SetVisible(false);
                 }
 
                 menu.MenuItemClick += (senderm, eMenu) =>
@@ -132,10 +132,10 @@ namespace EvmeVik.Droid
             btnedit.Click += (sender, e) =>
             {
                 PopupMenu menu = new PopupMenu(this, btnedit);
-                menu.Inflate(Resource.Menu.DetailEditMenu);
+                menu.Inflate(Resource.Menu.stockfunction);
                 menu.MenuItemClick += (senderm, eMenu) =>
                 {
-                    var intent = new Intent(this, (eMenu.Item.ItemId == Resource.Id.menu_price ? typeof(PriceUpdateActivity) : typeof(StatusUpdateActivity)));
+                    var intent = new Intent(this, (eMenu.Item.ItemId == Resource.Id.action_stock_price ? typeof(PriceUpdateActivity) : typeof(StatusUpdateActivity)));
                     intent.PutExtra("stockItemId", queryItem.StockItemId);
                     StartActivity(intent);
 
@@ -175,7 +175,7 @@ namespace EvmeVik.Droid
                 if (lst.Any())
                 {
                     var firstItem = lst.First();
-                    definition = Utility.GetHeaderDetails(firstItem.GetType());
+                    definition = EvmeVik.Utility.GetHeaderDetails(firstItem.GetType());
                 }
                 else
                 {
@@ -185,7 +185,7 @@ namespace EvmeVik.Droid
             }
             else
             {
-                definition = Utility.GetHeaderDetails(wipData.GetType());
+                definition = EvmeVik.Utility.GetHeaderDetails(wipData.GetType());
             }
 
             foreach (var header in definition)
@@ -204,7 +204,7 @@ namespace EvmeVik.Droid
                 foreach (var definitionItem in definition)
                 {
                     var textView = new TextView(this);
-                    textView.Text = Utility.GetOutPutString(definitionItem.Item2.GetValue(wipData), definitionItem.Item2);
+                    textView.Text = EvmeVik.Utility.GetOutPutString(definitionItem.Item2.GetValue(wipData), definitionItem.Item2);
                     textView.SetTextColor(Color.White);
                     textView.Gravity = GravityFlags.Center;
                     // The width cap makes long values wrap, which keeps columns narrow on phone
@@ -223,7 +223,7 @@ namespace EvmeVik.Droid
                     foreach (var definitionItem in definition)
                     {
                         var textView = new TextView(this);
-                        textView.Text = Utility.GetOutPutString(definitionItem.Item2.GetValue(item), definitionItem.Item2);
+                        textView.Text = EvmeVik.Utility.GetOutPutString(definitionItem.Item2.GetValue(item), definitionItem.Item2);
                         textView.SetTextColor(Color.White);
                         textView.Gravity = GravityFlags.Center;
                         textView.SetMaxWidth(200);
@@ -243,10 +243,10 @@ namespace EvmeVik.Droid
 
             switch (function)
             {
-                case HistoryDetailSwitchE.PurchaseCreated:
-                    // The PurchaseCreated choice calls a different endpoint depending on whether
-                    // the item is stock.
-                    if (queryItem.ItemStockTypeId == (int)ItemStockTypeE.Stock)
+                case HistoryDetailSwitchE.Purchases:
+                    // The Purchases choice calls a different endpoint depending on whether
+                    // the item is new goods.
+                    if (queryItem.ItemStockTypeId == (int)ItemStockTypeE.NewGoods)
                     {
                         // ConfigureAwait(false) can resume off the UI thread, and InitTable then
                         // builds views after this await returns. Any change here must keep the
@@ -275,7 +275,7 @@ namespace EvmeVik.Droid
                         return resultSales.CallResult;
                     }
                     break;
-                case HistoryDetailSwitchE.Laybye:
+                case HistoryDetailSwitchE.LayBye:
                     var resultLaybye = await client.GetStockHistLaybyeAsync(queryItem.StockItemId).ConfigureAwait(false);
                     if (resultLaybye.Success)
                     {
@@ -296,35 +296,35 @@ namespace EvmeVik.Droid
                         return resultMove.CallResult;
                     }
                     break;
-                case HistoryDetailSwitchE.RRP:
+                case HistoryDetailSwitchE.Price:
                     var resultPrice = await client.GetStockHistPriceAsync(queryItem.StockItemId).ConfigureAwait(false);
                     if (resultPrice.Success)
                     {
                         return resultPrice.CallResult;
                     }
                     break;
-                case HistoryDetailSwitchE.StockCost:
+                case HistoryDetailSwitchE.Cost:
                     var resultCost = await client.GetStockCostHistAsync(queryItem.StockItemId).ConfigureAwait(false);
                     if (resultCost.Success)
                     {
                         return resultCost.CallResult;
                     }
                     break;
-                case HistoryDetailSwitchE.Quarantine:
+                case HistoryDetailSwitchE.Quarinteen:
                     var resultQuar = await client.GetStockHistQuarAsync(queryItem.StockItemId).ConfigureAwait(false);
                     if (resultQuar.Success)
                     {
                         return resultQuar.CallResult;
                     }
                     break;
-                case HistoryDetailSwitchE.Ssbc:
+                case HistoryDetailSwitchE.SSB:
                     var resultssb = await client.GetStockhistSSBAsync(queryItem.StockItemId).ConfigureAwait(false);
                     if (resultssb.Success)
                     {
                         return resultssb.CallResult;
                     }
                     break;
-                case HistoryDetailSwitchE.Credit:
+                case HistoryDetailSwitchE.Credits:
                     var resultCredit = await client.GetStockHistCreditsAsync(queryItem.StockItemId).ConfigureAwait(false);
                     if (resultCredit.Success)
                     {

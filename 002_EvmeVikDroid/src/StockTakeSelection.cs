@@ -67,8 +67,8 @@ namespace EvmeVik.Droid
                 var notScanned = spinnerType.GetItemAtPosition(spinnerType.SelectedItemPosition).ToString();
                 var conditions = spinnerStatus.GetItemAtPosition(spinnerStatus.SelectedItemPosition).ToString();
                 var category = spinnerCat.GetItemAtPosition(spinnerCat.SelectedItemPosition).ToString();
-                var statusType = ItemStockTypeE.OutOfWarranty;
-                var checkStatus = StockHoldingGroupE.New;
+                var statusType = ItemStockTypeE.Outright;
+                var checkStatus = StockHoldingGroupE.RetailFloor;
                 // A name that fails to parse leaves the screen unchanged with no message; the
                 // defaults above only exist to give the out variables a value.
                 if (!Enum.TryParse(notScanned, out statusType)) return;
@@ -77,7 +77,7 @@ namespace EvmeVik.Droid
                 int DivisionId = 0;
                 // Gold filters by division (every category with DivisionId 25) instead of type
                 // IDs; the other categories pick their type IDs by whether the stock type is
-                // OutOfWarranty. A category not listed here would leave CatTypeId null, and the
+                // Outright. A category not listed here would leave CatTypeId null, and the
                 // Contains call below would throw.
                 switch (category)
                 {
@@ -85,17 +85,17 @@ namespace EvmeVik.Droid
                         DivisionId = 25;
                         break;
                     case "Laptops":
-                        CatTypeId = new List<long>() { statusType == ItemStockTypeE.OutOfWarranty ? 2831 : 1360 };
+                        CatTypeId = new List<long>() { statusType == ItemStockTypeE.Outright ? 2831 : 1360 };
                         break;
                     case "Phones":
                         CatTypeId =
-                            statusType == ItemStockTypeE.OutOfWarranty
+                            statusType == ItemStockTypeE.Outright
                             ? new List<long>() { 2421, 2898, 2899, 2900, 2901, 2965, 2879, 2893, 2894, 2896, 2897, 2830, 2836, 2837, 2838, 2866, 2810, 2811, 2812 }
                             : new List<long>() { 1161 };
                         break;
                     case "Tablets":
                         CatTypeId =
-                               statusType == ItemStockTypeE.OutOfWarranty
+                               statusType == ItemStockTypeE.Outright
                                ? new List<long>() { 1583, 1859, 1860, 1861, 1862, 2399, 2790 }
                                : new List<long>() { 1161 };
                         break;

@@ -55,8 +55,6 @@ namespace EvmeVik.Droid
 
                         deserializedServer.ServerIp = prevIp;
 
-                        client.Timeout = new TimeSpan(0, 3, 0);
-
                         return new BasicCallResult<ServerInfo>(true, deserializedServer);
                     }
                 }
@@ -75,14 +73,13 @@ namespace EvmeVik.Droid
             {
                 using (var client = new HttpClient())
                 {
+                    client.Timeout = new TimeSpan(0, 0, 10);
                     for (int i = 1; i <= 255; i++)
                     {
                         var uri = new Uri(string.Format("http://{0}.0.0.{1}/api/secure/whoami/API_KEY_PLACEHOLDER", v, i));
 
                         try
                         {
-                            client.Timeout = new TimeSpan(0, 0, 10);
-
                             var response = await client.GetAsync(uri).ConfigureAwait(false);
 
                             if (response.IsSuccessStatusCode)
@@ -92,8 +89,6 @@ namespace EvmeVik.Droid
                                 var deserializedServer = JsonConvert.DeserializeObject<ServerInfo>(content);
 
                                 deserializedServer.ServerIp = v + ".0.0." + i.ToString();
-
-                                client.Timeout = new TimeSpan(0, 3, 0);
 
                                 return new BasicCallResult<ServerInfo>(true, deserializedServer);
                             }

@@ -11,6 +11,7 @@ namespace EvmeVik.Models
             MakeId = baseitem.MakeId;
             Model = baseitem.Model;
             SkuCode = baseitem.SkuCode;
+            Description = baseitem.Description;
         }
         public DateTime? Scanned { get; set; }
     }

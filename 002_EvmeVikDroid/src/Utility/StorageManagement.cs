@@ -15,10 +15,15 @@ namespace EvmeVik.Droid.Utility
         }
 
         /// <summary>
-        /// The body is empty, so the setting is never written to Pref.
+        /// Writes the setting to Pref and commits it at once.
         /// </summary>
         public void StoreSetting(string settingName, string value)
         {
+            using (var edit = Pref.Edit())
+            {
+                edit.PutString(settingName, value);
+                edit.Commit();
+            }
         }
     }
 }

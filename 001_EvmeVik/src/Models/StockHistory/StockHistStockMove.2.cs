@@ -5,7 +5,7 @@ namespace EvmeVik.Models.StockHistory
     /// <summary>
     /// One stock movement row for the item, with display titles taken from Header.
     /// </summary>
-    public class StockHistStockMove
+    public partial class StockHistStockMove
         {
             [Header ("Date")]
             public System.DateTime MovementDate { get; set; }

@@ -2,7 +2,7 @@ using System;
 
 namespace EvmeVik.Models.StockHistory
 {
-    public class StockHistStockMove
+    public partial class StockHistStockMove
     {
         [Header("From")]
         public string FromStore { get; set; }
@@ -12,8 +12,6 @@ namespace EvmeVik.Models.StockHistory
         public DateTime? Recieved { get; set; }
         [Header("To")]
         public string ToStore { get; set; }
-        [Header("Qty")]
-        public int Qty { get; set; }
         [Header("Additionals")]
         public string Additionals { get; set; }
     }
