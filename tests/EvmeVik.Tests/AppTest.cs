@@ -71,7 +71,7 @@ namespace EvmeVik.Tests
 
         protected bool Shown(string id) => Phone.Screen().Contains($"  {id}");
 
-        protected string Toast => string.Join("\n", Phone.Toasts);
+        protected string Toast => string.Join("\n", Phone.Toasts.Where(t => t != ""));
 
         public void Dispose()
         {
