@@ -20,6 +20,7 @@ namespace Android
     public sealed class Device : IDisposable
     {
         static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
+        static readonly TimeSpan SettleCap = TimeSpan.FromSeconds(60);
 
         public static Device Current { get; private set; }
 
@@ -28,10 +29,9 @@ namespace Android
         public string DataDir { get; }
         public bool WifiOn { get; }
         public string WifiIp { get; }
-        public TimeSpan SettleCap { get; set; } = TimeSpan.FromSeconds(60);
         public Exception Crash { get; private set; }
         public List<string> Toasts { get; } = new List<string>();
-        public PopupMenu Popup { get; internal set; }
+        internal PopupMenu Popup { get; set; }
         public bool Running => Crash == null && stack.Count > 0;
         public Activity Top => stack.LastOrDefault();
 

@@ -72,11 +72,9 @@ namespace Android.Net.Wifi
 {
     public enum WifiState
     {
-        Disabling = 0,
         Disabled = 1,
         Enabling = 2,
         Enabled = 3,
-        Unknown = 4,
     }
 
     public class DhcpInfo

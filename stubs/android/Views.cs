@@ -27,10 +27,8 @@ namespace Android.Views
 
         public View(Context context)
         {
-            Context = context;
         }
 
-        public Context Context { get; }
         public int Id { get; set; } = -1;
         public ViewGroup Parent { get; internal set; }
 

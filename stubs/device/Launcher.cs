@@ -48,7 +48,6 @@ static class Launcher
             }
             Console.Write(device.Screen());
         }
-        Console.Write(device.Screen());
         return device.Crash == null ? 0 : 1;
     }
 }

@@ -40,7 +40,6 @@ namespace EvmeVik.Tests
 
                 Assert.Equal("Please login to continue.", Text("MessageText"));
                 Assert.Equal("127.0.0.3", Globals.CurrentServerInfo.ServerIp);
-                server.StopAsync().GetAwaiter().GetResult();
             }
         }
 
