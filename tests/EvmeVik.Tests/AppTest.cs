@@ -67,6 +67,13 @@ namespace EvmeVik.Tests
             Phone.Scan(code);
         }
 
+        protected void Edit(string action)
+        {
+            Open("NG1001");
+            Phone.Tap("btnedit");
+            Phone.Menu(action);
+        }
+
         protected string Text(string id) => Phone.Find<TextView>(id)?.Text;
 
         protected bool Shown(string id) => Phone.Screen().Contains($"  {id}");

@@ -81,9 +81,7 @@ namespace EvmeVik.Tests
         [Fact]
         public void PriceUpdateSavesTheNewRetailPrice()
         {
-            Open("NG1001");
-            Phone.Tap("btnedit");
-            Phone.Menu("action_stock_price");
+            Edit("action_stock_price");
             Assert.Equal("R3\u00a0999,00", Text("txtCurrRRP"));
 
             Phone.Type("newRrp", "4199,50");
@@ -101,9 +99,7 @@ namespace EvmeVik.Tests
         [Fact]
         public void StatusUpdateMovesTheQty()
         {
-            Open("NG1001");
-            Phone.Tap("btnedit");
-            Phone.Menu("action_stock_status");
+            Edit("action_stock_status");
 
             Phone.Pick("spinFromStatus", 6);
             Phone.Type("statusQty", "2");

@@ -6,13 +6,6 @@ namespace EvmeVik.Tests
     /// <summary>The checks of the price and status screens, the server's refusals, and cancel.</summary>
     public class UpdateTests : AppTest
     {
-        void Edit(string action)
-        {
-            Open("NG1001");
-            Phone.Tap("btnedit");
-            Phone.Menu(action);
-        }
-
         [Theory]
         [InlineData("0", "Wrong label", "Please enter a new retail price")]
         [InlineData("4000", " ", "Please enter a reason")]
