@@ -24,7 +24,6 @@ namespace Android
 
         public static Device Current { get; private set; }
 
-        public Assembly App { get; }
         public string AppDir { get; }
         public string DataDir { get; }
         public bool WifiOn { get; }
@@ -37,19 +36,19 @@ namespace Android
 
         internal Application Application { get; } = new Application();
         internal int CameraWaits;
+        /// <summary>The app's Resource class, which aapt writes.</summary>
+        internal Type Resources { get; }
 
         readonly List<Activity> stack = new List<Activity>();
         readonly UiThread ui;
-        readonly Type resource;
 
         Device(Assembly app, string dataDir, bool wifiOn, string wifiIp)
         {
-            App = app;
             AppDir = Path.GetDirectoryName(app.Location);
             DataDir = dataDir;
             WifiOn = wifiOn;
             WifiIp = wifiIp;
-            resource = app.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Layout") != null);
+            Resources = app.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Layout") != null);
             ui = new UiThread(CrashWith);
         }
 
@@ -161,7 +160,7 @@ namespace Android
 
         XElement Load(string folder, string kind, int value)
         {
-            var field = resource.GetNestedType(kind).GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetValue(null) == value)
+            var field = Resources.GetNestedType(kind).GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetValue(null) == value)
                 ?? throw new InvalidOperationException($"No {kind} resource with id {value}.");
             var ext = folder == "layout" ? ".axml" : ".xml";
             return XDocument.Load(Path.Combine(AppDir, "Resources", folder, field.Name + ext)).Root;
@@ -195,13 +194,13 @@ namespace Android
         int IdOf(string reference)
         {
             var name = reference.Substring(reference.IndexOf('/') + 1);
-            var field = resource.GetNestedType("Id").GetField(name)
+            var field = Resources.GetNestedType("Id").GetField(name)
                 ?? throw new InvalidOperationException($"No resource id {name} in the app's Resource.Id.");
             return (int)field.GetValue(null);
         }
 
         string IdName(int id) => id == Resource.Id.Text1 ? "text1" : id == Resource.Id.Text2 ? "text2"
-            : resource.GetNestedType("Id").GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetValue(null) == id)?.Name;
+            : Resources.GetNestedType("Id").GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetValue(null) == id)?.Name;
 
         // ---- input ----
 

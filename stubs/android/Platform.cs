@@ -3,7 +3,6 @@
 // and Android.Util.
 using System;
 using System.IO;
-using System.Linq;
 using System.Net;
 using Android.Content.Res;
 
@@ -108,8 +107,7 @@ namespace Android.Runtime
             if (done || Device.Current == null)
                 return;
             done = true;
-            Device.Current.App.GetTypes().FirstOrDefault(t => t.Name == "Resource" && t.GetMethod("UpdateIdValues") != null)
-                ?.GetMethod("UpdateIdValues").Invoke(null, null);
+            Device.Current.Resources.GetMethod("UpdateIdValues")?.Invoke(null, null);
         }
     }
 }
