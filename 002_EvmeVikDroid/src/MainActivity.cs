@@ -76,7 +76,7 @@ namespace EvmeVik.Droid
 				progressbar.Visibility = ViewStates.Visible;
 				var result = await GetMasterDataAsync(client, txtCurrentIp.Text);
 				progressbar.Visibility = ViewStates.Invisible;
-				txtCurrentIp.Visibility = ViewStates.Invisible;
+				txtCurrentIp.Visibility = result ? ViewStates.Invisible : ViewStates.Visible;
 
 
 				if(!result)

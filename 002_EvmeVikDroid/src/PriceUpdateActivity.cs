@@ -77,7 +77,7 @@ namespace EvmeVik.Droid
 
 					// The cached list is updated only after the server accepts the change, so a
 					// failed save leaves the local price unchanged.
-					item.RetailPrice = Convert.ToDecimal(txtNewRrp.Text.Replace(".",","));
+					item.RetailPrice = Convert.ToDecimal(txtNewRrp.Text.Replace(",","."), System.Globalization.CultureInfo.InvariantCulture);
 
 					RunOnUiThread (() => Toast.MakeText (this, "Price Updated", ToastLength.Long).Show ());
 					Finish ();

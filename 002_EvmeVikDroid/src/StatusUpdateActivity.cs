@@ -66,9 +66,9 @@ namespace EvmeVik.Droid
 							});
 						return;
 					}
-					// Only an empty entry or the exact text "0" is rejected here; "00" or a
-					// negative number gets past this check.
-					if(string.IsNullOrWhiteSpace(numQty.Text) || numQty.Text == "0"){
+					// Only an empty entry, one that is not a whole number or the exact text "0" is
+					// rejected here; "00" or a negative number gets past this check.
+					if(string.IsNullOrWhiteSpace(numQty.Text) || numQty.Text == "0" || !int.TryParse(numQty.Text, out _)){
 						RunOnUiThread(() =>
 							{
 								Toast.MakeText(this, "Please enter a qty.", ToastLength.Long).Show();
@@ -77,8 +77,7 @@ namespace EvmeVik.Droid
 						return;
 					}
 					// Compares against the quantity held when this screen was opened, not a fresh
-					// server value; a non-numeric or overflowing entry throws here instead of
-					// showing a message.
+					// server value.
 					if(Convert.ToInt32(numQty.Text) > queryItem.StockHolding){
 						RunOnUiThread(() =>
 							{

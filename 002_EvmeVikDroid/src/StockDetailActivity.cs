@@ -33,12 +33,12 @@ namespace EvmeVik.Droid
 
             SetContentView(Resource.Layout.StockDetailPage);
 
-            // A missing extra becomes "Data not available.", which is not the text tested on the
-            // next line, so the redirect below never runs for a missing extra. LoadData then
-            // searches for that text and shows the not-found path.
+            // A missing extra becomes "Data not available.", which the next line tests, so a
+            // missing extra starts the navigation page. LoadData still searches for that text and
+            // shows the not-found path.
             barcode = Intent.GetStringExtra("barcode") ?? "Data not available.";
 
-            if (barcode == "Data Not available")
+            if (barcode == "Data not available.")
             {
                 var intent = new Intent(this, typeof(CoreNaviPage));
                 StartActivity(intent);

@@ -29,7 +29,7 @@ namespace BackOfficeServer
             app.MapGet($"/api/secure/whoami/{Key}", () => Json(data.Store));
             app.MapGet($"/api/secure/{{username}}/{{password}}/{Key}", (string username, string password) =>
             {
-                var user = data.Users.FirstOrDefault(u => u.Username == username && u.Password == password);
+                var user = data.Users.FirstOrDefault(u => u.Username == Segment(username) && u.Password == Segment(password));
                 return user == null ? Results.Unauthorized()
                     : Json(new Token { TokenId = Guid.NewGuid(), SystemUserId = user.SystemUserId, Expires = DateTime.Now.AddHours(8), Name = user.Name });
             });
@@ -59,7 +59,7 @@ namespace BackOfficeServer
                     data.Add("movement", item, new StockHistStockMove
                     {
                         MovementDate = DateTime.Now, Status = $"{(StockHoldingGroupE)oldStatus} to {(StockHoldingGroupE)newStatus}", Direction = -1, Qty = qty,
-                        DocumentType = "Status Update", DocNo = "", Reason = reason, Authorizer = user.Name,
+                        DocumentType = "Status Update", DocNo = "", Reason = Segment(reason), Authorizer = user.Name,
                         FromStore = data.Store.StoreName, ToStore = data.Store.StoreName, Additionals = "",
                     });
                     return null;
@@ -76,6 +76,9 @@ namespace BackOfficeServer
         }
 
         static IResult Json(object value) => Results.Content(JsonConvert.SerializeObject(value), "application/json");
+
+        /// <summary>The web server unescapes every character of a path segment but the slash, which it leaves as %2F.</summary>
+        static string Segment(string value) => value.Replace("%2F", "/");
 
         /// <summary>Checks the user and the item, then applies the change, which answers a reason to refuse it or null.</summary>
         static IResult Update(StoreData data, int userId, long stockItemId, Func<User, StockItem, string> change)

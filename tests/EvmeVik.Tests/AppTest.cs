@@ -43,7 +43,7 @@ namespace EvmeVik.Tests
             return server;
         }
 
-        protected void StartPhone(bool wifiOn = true) => Phone = Device.Start(typeof(MainActivity).Assembly, DataDir, wifiOn);
+        protected void StartPhone(bool wifiOn = true, string wifiIp = "127.0.0.1") => Phone = Device.Start(typeof(MainActivity).Assembly, DataDir, wifiOn, wifiIp);
 
         protected void Connect()
         {
@@ -52,10 +52,10 @@ namespace EvmeVik.Tests
             Phone.Tap("UpdateIp");
         }
 
-        protected void LogIn(string password = "1234")
+        protected void LogIn(string password = "1234", string username = "thabo")
         {
             Connect();
-            Phone.Type("Username", "thabo");
+            Phone.Type("Username", username);
             Phone.Type("Password", password);
             Phone.Tap("buttonLogin");
         }

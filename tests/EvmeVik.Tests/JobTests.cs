@@ -22,13 +22,15 @@ namespace EvmeVik.Tests
             Assert.Equal(Address, Text("CurrentIp"));
         }
 
-        [Fact]
-        public void LogInOpensTheNavigationPage()
+        [Theory]
+        [InlineData("thabo", "1234", "Thabo Mokoena")]
+        [InlineData("anna", "56/78#", "Anna van Wyk")]
+        public void LogInOpensTheNavigationPage(string username, string password, string name)
         {
-            LogIn();
+            LogIn(password, username);
 
             Assert.IsType<CoreNaviPage>(Phone.Top);
-            Assert.Equal("Thabo Mokoena", Globals.UserToken.Name);
+            Assert.Equal(name, Globals.UserToken.Name);
         }
 
         [Fact]
@@ -103,14 +105,14 @@ namespace EvmeVik.Tests
 
             Phone.Pick("spinFromStatus", 6);
             Phone.Type("statusQty", "2");
-            Phone.Type("status_Reason", "Damaged");
+            Phone.Type("status_Reason", "Damaged in store/back room");
             Phone.Tap("status_btnSave");
 
             Assert.Equal("Status Updated", Toast);
             Assert.Equal("3", Text("soh"));
             Phone.Tap("btnhistory");
             Phone.Menu("action_hist_movement");
-            Assert.Contains("|RetailFloor to WrittenOff|-1|2|Status Update||Damaged|Thabo Mokoena|", Phone.Screen());
+            Assert.Contains("|RetailFloor to WrittenOff|-1|2|Status Update||Damaged in store/back room|Thabo Mokoena|", Phone.Screen());
         }
 
         [Fact]

@@ -28,18 +28,19 @@ namespace EvmeVik.Tests
             Assert.Equal("Unable to locate server on local network, please contact support", Text("MessageText"));
             Assert.Null(Globals.MasterStockList);
             Assert.False(Phone.Find<Button>("buttonLogin").Enabled);
+            Assert.True(Shown("CurrentIp"));
         }
 
         [Fact]
         public void SearchFindsTheServerOnPort80FromTheWifiAddress()
         {
-            using (var server = StartServer("http://127.0.0.3:80"))
+            using (var server = StartServer("http://127.9.8.3:80"))
             {
-                StartPhone();
+                StartPhone(wifiIp: "127.9.8.200");
                 Phone.Tap("UpdateIp");
 
                 Assert.Equal("Please login to continue.", Text("MessageText"));
-                Assert.Equal("127.0.0.3", Globals.CurrentServerInfo.ServerIp);
+                Assert.Equal("127.9.8.3", Globals.CurrentServerInfo.ServerIp);
             }
         }
 

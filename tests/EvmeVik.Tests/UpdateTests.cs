@@ -1,3 +1,4 @@
+using System.Globalization;
 using EvmeVik.Droid;
 using Xunit;
 
@@ -22,8 +23,22 @@ namespace EvmeVik.Tests
             Assert.Equal(3999m, Globals.MasterStockList.Find(i => i.StockCode == "NG1001").RetailPrice);
         }
 
+        [Fact]
+        public void PriceWithADecimalDotIsKeptOnADotLocalePhone()
+        {
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            Edit("action_stock_price");
+            Phone.Type("newRrp", "4199.50");
+            Phone.Type("txtReason", "Competitor price");
+            Phone.Tap("btnSubmit");
+
+            Assert.Equal("Price Updated", Toast);
+            Assert.Equal(4199.50m, Globals.MasterStockList.Find(i => i.StockCode == "NG1001").RetailPrice);
+        }
+
         [Theory]
         [InlineData(6, "0", "Damaged", "Please enter a qty.")]
+        [InlineData(6, "two", "Damaged", "Please enter a qty.")]
         [InlineData(6, "6", "Damaged", "The qty is greater than the on hand qty, please correct.")]
         [InlineData(6, "1", "", "Please enter a reason")]
         [InlineData(1, "1", "Damaged", "Unable to save staus update: The new status is not valid for this item.")]

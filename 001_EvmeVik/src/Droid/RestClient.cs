@@ -22,9 +22,9 @@ namespace EvmeVik.Droid
                 }
             }
 
-            var rootAddress = Utility.LongToIP(ipAddress).Split('.');
+            var rootAddress = Utility.LongToIP((uint)ipAddress).Split('.');
 
-            var result = await RunServerSearchAsync(rootAddress[3]).ConfigureAwait(false);
+            var result = await RunServerSearchAsync(rootAddress[3] + "." + rootAddress[2] + "." + rootAddress[1]).ConfigureAwait(false);
 
             if (result.Success == false)
             {
@@ -76,7 +76,7 @@ namespace EvmeVik.Droid
                     client.Timeout = new TimeSpan(0, 0, 10);
                     for (int i = 1; i <= 255; i++)
                     {
-                        var uri = new Uri(string.Format("http://{0}.0.0.{1}/api/secure/whoami/API_KEY_PLACEHOLDER", v, i));
+                        var uri = new Uri(string.Format("http://{0}.{1}/api/secure/whoami/API_KEY_PLACEHOLDER", v, i));
 
                         try
                         {
@@ -88,7 +88,7 @@ namespace EvmeVik.Droid
 
                                 var deserializedServer = JsonConvert.DeserializeObject<ServerInfo>(content);
 
-                                deserializedServer.ServerIp = v + ".0.0." + i.ToString();
+                                deserializedServer.ServerIp = v + "." + i.ToString();
 
                                 return new BasicCallResult<ServerInfo>(true, deserializedServer);
                             }
@@ -115,7 +115,7 @@ namespace EvmeVik.Droid
                 {
                     client.MaxResponseContentBufferSize = 2147483647;
 
-                    var uri = new Uri(string.Format("http://{0}/api/secure/{1}/{2}/API_KEY_PLACEHOLDER", Globals.CurrentServerInfo.ServerIp, username, password));
+                    var uri = new Uri(string.Format("http://{0}/api/secure/{1}/{2}/API_KEY_PLACEHOLDER", Globals.CurrentServerInfo.ServerIp, Uri.EscapeDataString(username), Uri.EscapeDataString(password)));
 
                     var response = await client.GetAsync(uri).ConfigureAwait(false);
 
@@ -304,7 +304,7 @@ namespace EvmeVik.Droid
                     client.Timeout = new TimeSpan(0, 5, 0);
                     client.MaxResponseContentBufferSize = 2147483647;
 
-                    var uri = new Uri(string.Format("http://{0}/api/stock/update/status/API_KEY_PLACEHOLDER/{1}/{2}/{3}/{4}/{5}/{6}", Globals.CurrentServerInfo.ServerIp, userId, stockItemId, oldStatus, newStatus, qty, reason));
+                    var uri = new Uri(string.Format("http://{0}/api/stock/update/status/API_KEY_PLACEHOLDER/{1}/{2}/{3}/{4}/{5}/{6}", Globals.CurrentServerInfo.ServerIp, userId, stockItemId, oldStatus, newStatus, qty, Uri.EscapeDataString(reason)));
 
                     var response = await client.GetAsync(uri).ConfigureAwait(false);
 
