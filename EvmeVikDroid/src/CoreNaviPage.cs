@@ -38,7 +38,7 @@ namespace EvmeVik.Droid
 				// on-screen way offered to end the scan.
 				scanner.UseCustomOverlay = true;
 				var view = LayoutInflater.FromContext(this).Inflate(Resource.Layout.CustomOverlay, null);
-				var button = view.FindViewById<EditText>(Resource.Id.txtSearch);
+				var searchText = view.FindViewById<EditText>(Resource.Id.txtSearch);
 
 				// Cancelling makes Scan() complete without a barcode, which HandleScanResult
 				// reports as a cancelled scan.

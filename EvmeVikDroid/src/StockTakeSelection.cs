@@ -64,14 +64,14 @@ namespace EvmeVik.Droid
 
             btnBegintakeStock.Click += (sender, e) =>
             {
-                var notScanned = spinnerType.GetItemAtPosition(spinnerType.SelectedItemPosition).ToString();
+                var selectedType = spinnerType.GetItemAtPosition(spinnerType.SelectedItemPosition).ToString();
                 var conditions = spinnerStatus.GetItemAtPosition(spinnerStatus.SelectedItemPosition).ToString();
                 var category = spinnerCat.GetItemAtPosition(spinnerCat.SelectedItemPosition).ToString();
                 var statusType = ItemStockTypeE.Outright;
                 var checkStatus = StockHoldingGroupE.RetailFloor;
                 // A name that fails to parse leaves the screen unchanged with no message; the
                 // defaults above only exist to give the out variables a value.
-                if (!Enum.TryParse(notScanned, out statusType)) return;
+                if (!Enum.TryParse(selectedType, out statusType)) return;
                 if (!Enum.TryParse(conditions, out checkStatus)) return;
                 List<long> CatTypeId = null;
                 int DivisionId = 0;
@@ -133,7 +133,7 @@ namespace EvmeVik.Droid
                 var viewNotScanned = customOverlay.FindViewById<ImageButton>(Resource.Id.viewNotScanned);
                 var Complete = customOverlay.FindViewById<ImageButton>(Resource.Id.Complete);
 
-                viewScanned.Click += VewScanned_Click;
+                viewScanned.Click += ViewScanned_Click;
                 viewNotScanned.Click += ViewNotScanned_Click;
                 Complete.Click += Complete_Click;
 
@@ -177,7 +177,7 @@ namespace EvmeVik.Droid
             StartActivity(i);
         }
 
-        private void VewScanned_Click(object sender, EventArgs e)
+        private void ViewScanned_Click(object sender, EventArgs e)
         {
             Intent i = new Intent(this, typeof(StockTakeListActivity));
             i.PutExtra("ItemType", "scanned");
@@ -194,15 +194,15 @@ namespace EvmeVik.Droid
             {
                 // A code matches either StockCode or SkuCode. Only the first match is marked, and
                 // scanning it again just overwrites its Scanned time.
-                var stte = Globals.TmpStockTakeList.FirstOrDefault(i => i.StockCode == result.Text || i.SkuCode == result.Text);
-                if (stte == null)
+                var stockTakeItem = Globals.TmpStockTakeList.FirstOrDefault(i => i.StockCode == result.Text || i.SkuCode == result.Text);
+                if (stockTakeItem == null)
                 {
                     msg = "Unable to find barcode set.";
                 }
                 else
                 {
-                    stte.Scanned = DateTime.Now;
-                    msg = stte.StockCode + " scanned successfully";
+                    stockTakeItem.Scanned = DateTime.Now;
+                    msg = stockTakeItem.StockCode + " scanned successfully";
 
                     // Both counts are taken on the scan thread before posting, e.g. 3 of 12 marked
                     // gives "3 of 12 items found."
@@ -216,8 +216,8 @@ namespace EvmeVik.Droid
             }
             else {
                 msg = "Scanning Canceled!";
-                var tpp = new Intent(this, typeof(CoreNaviPage));
-                StartActivity(tpp);
+                var intent = new Intent(this, typeof(CoreNaviPage));
+                StartActivity(intent);
             }
 
             RunOnUiThread(() => Toast.MakeText(this, msg, ToastLength.Short).Show());

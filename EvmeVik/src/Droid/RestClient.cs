@@ -67,7 +67,7 @@ namespace EvmeVik.Droid
             return new BasicCallResult<ServerInfo>(false, null, "Unable to locate server on local network, please contact support.");
         }
 
-        private async Task<BasicCallResult<ServerInfo>> RunServerSearchAsync(string v)
+        private async Task<BasicCallResult<ServerInfo>> RunServerSearchAsync(string subnet)
         {
             try
             {
@@ -76,7 +76,7 @@ namespace EvmeVik.Droid
                     client.Timeout = new TimeSpan(0, 0, 10);
                     for (int i = 1; i <= 255; i++)
                     {
-                        var uri = new Uri(string.Format("http://{0}.{1}/api/secure/whoami/API_KEY_PLACEHOLDER", v, i));
+                        var uri = new Uri(string.Format("http://{0}.{1}/api/secure/whoami/API_KEY_PLACEHOLDER", subnet, i));
 
                         try
                         {
@@ -88,7 +88,7 @@ namespace EvmeVik.Droid
 
                                 var deserializedServer = JsonConvert.DeserializeObject<ServerInfo>(content);
 
-                                deserializedServer.ServerIp = v + "." + i.ToString();
+                                deserializedServer.ServerIp = subnet + "." + i.ToString();
 
                                 return new BasicCallResult<ServerInfo>(true, deserializedServer);
                             }
