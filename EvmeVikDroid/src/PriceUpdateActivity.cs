@@ -139,14 +139,14 @@ namespace EvmeVik.Droid
 					{ Resource.Id.action_hist_credits, HistoryDetailSwitchE.Credits },
 				};
 
-				// Stock type 4 hides the quarantine entry, and every other type hides the credits entry.
-				if (queryItem.ItemStockTypeId != 4)
+				// New goods hide the quarantine entry, and every other type hides the credits entry.
+				if (queryItem.ItemStockTypeId != (int)ItemStockTypeE.NewGoods)
 					popup.Menu.FindItem (Resource.Id.action_hist_credits).SetVisible (false);
 				else
 					popup.Menu.FindItem (Resource.Id.action_hist_quar).SetVisible (false);
 
-				// The SSB entry appears only for stock type 3.
-				if (queryItem.ItemStockTypeId != 3)
+				// The SSB entry appears only for SSB items.
+				if (queryItem.ItemStockTypeId != (int)ItemStockTypeE.Ssb)
 					popup.Menu.FindItem (Resource.Id.action_hist_SSB).SetVisible (false);
 
 

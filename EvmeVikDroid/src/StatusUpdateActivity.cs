@@ -166,14 +166,14 @@ namespace EvmeVik.Droid
 				historyFunc.Add(Resource.Id.action_hist_SSB, HistoryDetailSwitchE.SSB);
 				historyFunc.Add(Resource.Id.action_hist_credits, HistoryDetailSwitchE.Credits);
 
-				// Type 4 hides the credits entry unless it applies and hides quarantine when it
-				// does; SSB shows only for type 3.
-				if (queryItem.ItemStockTypeId != 4){
+				// New goods hide the quarantine entry and every other type hides the credits entry;
+				// SSB shows only for SSB items.
+				if (queryItem.ItemStockTypeId != (int)ItemStockTypeE.NewGoods){
 					historyMenu.Menu.FindItem(Resource.Id.action_hist_credits).SetVisible(false);
 				}else{
 					historyMenu.Menu.FindItem(Resource.Id.action_hist_quar).SetVisible(false);
 				}
-				if (queryItem.ItemStockTypeId != 3){
+				if (queryItem.ItemStockTypeId != (int)ItemStockTypeE.Ssb){
 					historyMenu.Menu.FindItem(Resource.Id.action_hist_SSB).SetVisible(false);
 				}
 				historyMenu.MenuItemClick += (object senderm, PopupMenu.MenuItemClickEventArgs eMenu) => {

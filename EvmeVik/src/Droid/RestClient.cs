@@ -113,7 +113,7 @@ namespace EvmeVik.Droid
             {
                 using (var client = new HttpClient())
                 {
-                    client.MaxResponseContentBufferSize = 2147483647;
+                    client.MaxResponseContentBufferSize = int.MaxValue;
 
                     var uri = new Uri(string.Format("http://{0}/api/secure/{1}/{2}/API_KEY_PLACEHOLDER", Globals.CurrentServerInfo.ServerIp, Uri.EscapeDataString(username), Uri.EscapeDataString(password)));
 
@@ -151,7 +151,7 @@ namespace EvmeVik.Droid
                 using (var client = new HttpClient())
                 {
                     client.Timeout = new TimeSpan(0, 5, 0);
-                    client.MaxResponseContentBufferSize = 2147483647;
+                    client.MaxResponseContentBufferSize = int.MaxValue;
 
                     var uri = new Uri(string.Format("http://{0}/api/stock/API_KEY_PLACEHOLDER", Globals.CurrentServerInfo.ServerIp));
 
@@ -189,7 +189,7 @@ namespace EvmeVik.Droid
                 using (var client = new HttpClient())
                 {
                     client.Timeout = new TimeSpan(0, 5, 0);
-                    client.MaxResponseContentBufferSize = 2147483647;
+                    client.MaxResponseContentBufferSize = int.MaxValue;
 
                     var uri = new Uri(string.Format("http://{0}/api/stock/categories/API_KEY_PLACEHOLDER", Globals.CurrentServerInfo.ServerIp));
 
@@ -227,7 +227,7 @@ namespace EvmeVik.Droid
                 using (var client = new HttpClient())
                 {
                     client.Timeout = new TimeSpan(0, 5, 0);
-                    client.MaxResponseContentBufferSize = 2147483647;
+                    client.MaxResponseContentBufferSize = int.MaxValue;
 
                     var uri = new Uri(string.Format("http://{0}/api/stock/makes/API_KEY_PLACEHOLDER", Globals.CurrentServerInfo.ServerIp));
 
@@ -266,7 +266,7 @@ namespace EvmeVik.Droid
                 using (var client = new HttpClient())
                 {
                     client.Timeout = new TimeSpan(0, 5, 0);
-                    client.MaxResponseContentBufferSize = 2147483647;
+                    client.MaxResponseContentBufferSize = int.MaxValue;
 
                     var uri = new Uri(string.Format("http://{0}/api/stock/update/rrp/API_KEY_PLACEHOLDER/{1}/{2}/{3}/", Globals.CurrentServerInfo.ServerIp, userId, stockItemId, newRrp));
 
@@ -302,7 +302,7 @@ namespace EvmeVik.Droid
                 using (var client = new HttpClient())
                 {
                     client.Timeout = new TimeSpan(0, 5, 0);
-                    client.MaxResponseContentBufferSize = 2147483647;
+                    client.MaxResponseContentBufferSize = int.MaxValue;
 
                     var uri = new Uri(string.Format("http://{0}/api/stock/update/status/API_KEY_PLACEHOLDER/{1}/{2}/{3}/{4}/{5}/{6}", Globals.CurrentServerInfo.ServerIp, userId, stockItemId, oldStatus, newStatus, qty, Uri.EscapeDataString(reason)));
 
@@ -386,7 +386,7 @@ namespace EvmeVik.Droid
                 using (var client = new HttpClient())
                 {
                     client.Timeout = new TimeSpan(0, 5, 0);
-                    client.MaxResponseContentBufferSize = 2147483647;
+                    client.MaxResponseContentBufferSize = int.MaxValue;
 
                     var uri = new Uri(string.Format("http://{0}/api/stock/history/{1}/API_KEY_PLACEHOLDER/{2}", Globals.CurrentServerInfo.ServerIp, apisubpath, stockItemId));
 
