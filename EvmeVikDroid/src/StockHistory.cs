@@ -170,7 +170,7 @@ namespace EvmeVik.Droid
             {
                 // The cast relies on IEnumerable<object> covariance, which holds only for lists of
                 // reference types. A list of value types gives null here.
-                lst = (wipData as IEnumerable<object>).Cast<object>().ToList();
+                lst = (wipData as IEnumerable<object>).ToList();
                 // An empty list shows no table at all, not even headers.
                 if (lst.Any())
                 {
